@@ -10,7 +10,7 @@ namespace PellaTra
     public partial class FrmMain : Form
     {
 
-        private string ksAppDataPath_QNo;  //试题资源数据路径
+        internal static string ksAppDataPath_QNo;  //试题资源数据路径
         private string curqNo;  //当前试题号
         private System.Windows.Forms.Panel[] comPanls;  //部件panel集合
         private System.Collections.Generic.List<string> lInfo;  //原始信息
