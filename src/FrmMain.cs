@@ -40,6 +40,7 @@ namespace PellaTra
             {
                 ksAppDataPath_QNo = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\zxrdsoft\im_" + curqNo + @"\";
             }
+            ksAppDataPath_QNo = ksAppDataPath_QNo.Replace('\\', System.IO.Path.DirectorySeparatorChar);  //非Windows系统换成本系统的分隔符
 
             //显示图片
             string picPath = ksAppDataPath_QNo + "810001.png";
@@ -58,6 +59,8 @@ namespace PellaTra
             pic_Pan.Image = new Bitmap(ksAppDataPath_QNo + "823100.png");
             pic_Yuan.Image = new Bitmap(ksAppDataPath_QNo + "823103.png");
             pic_RedPoint.Image = new Bitmap(ksAppDataPath_QNo + "823108.png");
+            pic_Pan.Size = pic_Pan.Image.Size;  //隐藏的AutoSize图片框在Mono下不随图片改变大小
+            pic_Yuan.Size = pic_Yuan.Image.Size;
 
             pic_RedPoint.Location = new Point(-100, -100);
 
