@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using PellaTra;
 using Xunit;
 
 namespace PellaTra.Tests
