@@ -47,18 +47,16 @@ namespace Common
         //读取键的值，文件或键不存在返回空
         public static string GetValueFromSimDataFile(string path, string key)
         {
-            foreach (string line in ReadMultiFileToList(path, SIMDATA_ENCODING))
-            {
-                if (line.StartsWith(key + "=", StringComparison.Ordinal)) return line.Substring(key.Length + 1);
-            }
-            return "";
+            List<string> lines = ReadMultiFileToList(path, SIMDATA_ENCODING);
+            int i = IndexOfKey(lines, key);
+            return i < 0 ? "" : lines[i].Substring(key.Length + 1);
         }
 
         //设置键的值，已有则替换该行，没有则添加一行
         public static void SetValueToSimDataFile(string path, string key, string value)
         {
             List<string> lines = ReadMultiFileToList(path, SIMDATA_ENCODING);
-            int i = lines.FindIndex(line => line.StartsWith(key + "=", StringComparison.Ordinal));
+            int i = IndexOfKey(lines, key);
             if (i < 0)
             {
                 lines.Add(key + "=" + value);
@@ -68,6 +66,12 @@ namespace Common
                 lines[i] = key + "=" + value;
             }
             WriteFile(path, string.Join("\r\n", lines) + "\r\n", SIMDATA_ENCODING);
+        }
+
+        //键所在的行号，没有返回-1
+        private static int IndexOfKey(List<string> lines, string key)
+        {
+            return lines.FindIndex(line => line.StartsWith(key + "=", StringComparison.Ordinal));
         }
         #endregion
 
