@@ -17,8 +17,8 @@ namespace PellaTra
         private Color FORECLR = Color.FromArgb(50, 120, 200);
         private System.Drawing.Point downPoint;  //鼠标按下时位置
 
-        private List<Point> pointUserStarToList = new List<Point>();   //选手设置指示连线，x*100+y  x起点，y终点
-        private List<Point> pointQuseStarToList = new List<Point>();   //题库指示连线
+        private List<Point> pointUserStartToList = new List<Point>();   //选手设置指示连线，x*100+y  x起点，y终点
+        private List<Point> pointQuesStartToList = new List<Point>();   //题库指示连线
 
         private int startComPoint = -1;   //没选中都是-1
         private int endComPoint = -1;  //没选中都是-1
@@ -73,8 +73,8 @@ namespace PellaTra
         {
             pictureMain.Controls.Clear();
             pictureMain.Invalidate();
-            pointUserStarToList = new List<Point>();
-            pointQuseStarToList = new List<Point>();
+            pointUserStartToList = new List<Point>();
+            pointQuesStartToList = new List<Point>();
 
             string testPath = ksAppDataPath_QNo + "imtest.rar";
             List<string> bankList = Common.FileSystemOperation.ReadMultiFileToList(testPath, "GB2312");
@@ -195,15 +195,15 @@ namespace PellaTra
                 con_i++;
             }
             //题库的指示连线  起点*100+点号,终点*100+点号;...
-            List<string> lpStyle = Common.StringOper.StrToList(bankList[2], 0, ';');  
-            foreach (string item in lpStyle)
+            List<string> lQuesArrow = Common.StringOper.StrToList(bankList[2], 0, ';');  
+            foreach (string item in lQuesArrow)
             {
                 List<string> ret3 = Common.StringOper.StrToList(item, 0, ',');  
                 ret3.Add("");  //0键
                 ret3.Add("");  //1值
                 int a = Common.StringOper.ObjectToInt(ret3[0]);
                 int b = Common.StringOper.ObjectToInt(ret3[1]);
-                pointQuseStarToList.Add(new Point(a, b));
+                pointQuesStartToList.Add(new Point(a, b));
             }
 
             //读取用户设置的连线
@@ -222,7 +222,7 @@ namespace PellaTra
                     ret4.Add("");  //1值
                     int a = Common.StringOper.ObjectToInt(ret4[0]);
                     int b = Common.StringOper.ObjectToInt(ret4[1]);
-                    pointUserStarToList.Add(new Point(a, b));
+                    pointUserStartToList.Add(new Point(a, b));
                 }
             }
 
@@ -445,7 +445,7 @@ namespace PellaTra
         {
             using (Pen pen = new Pen(Color.Black, 2))
             {
-                foreach (System.Drawing.Point item in pointUserStarToList)
+                foreach (System.Drawing.Point item in pointUserStartToList)
                 {
                     List<Point> temp1 = getNewPoint(item);
                     e.Graphics.DrawLine(pen, temp1[0], temp1[1]);
@@ -455,7 +455,7 @@ namespace PellaTra
             }
             using (Pen pen2 = new Pen(FORECLR, 2))
             {
-                foreach (System.Drawing.Point item in pointQuseStarToList)
+                foreach (System.Drawing.Point item in pointQuesStartToList)
                 {
                     List<Point> temp1 = getNewPoint(item);
                     e.Graphics.DrawLine(pen2, temp1[0], temp1[1]);
@@ -558,7 +558,7 @@ namespace PellaTra
             }
             if (endComPoint != -1 && startComPoint != nowPoint && startComPoint != -1)
             {
-                pointUserStarToList.Add(new Point(startComPoint, endComPoint));
+                pointUserStartToList.Add(new Point(startComPoint, endComPoint));
                 saveArrow();
             }
             
@@ -573,7 +573,7 @@ namespace PellaTra
             string userArrow = paths + ufileName;
             StringBuilder btemp = new StringBuilder();
             //重新写入文件中
-            foreach (System.Drawing.Point item in pointUserStarToList)
+            foreach (System.Drawing.Point item in pointUserStartToList)
             {
                 btemp.Append(item.X);
                 btemp.Append(",");
@@ -585,23 +585,23 @@ namespace PellaTra
 
             pictureMain.Invalidate();
 
-            setInintArrow();
+            setInitArrow();
         }
 
 
         //在图片框内按下鼠标，复位连线操作
         private void pictureMain_MouseDown(object sender, MouseEventArgs e)
         {
-            setInintArrow();
+            setInitArrow();
         }
 
         //在图片框内放开鼠标
         private void pictureMain_MouseUp(object sender, MouseEventArgs e)
         {
-            setInintArrow();
+            setInitArrow();
         }
 
-        private void setInintArrow()
+        private void setInitArrow()
         {
             startComPoint = -1;
             endComPoint = -1;
