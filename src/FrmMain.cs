@@ -624,8 +624,6 @@ namespace PellaTra
         private void picInfo_MouseMove(object sender, MouseEventArgs e)
         {
             PictureBox pic = (PictureBox)sender;
-            int x = e.X + pic.Left;
-            int y = e.Y + pic.Top;
             if (e.Button == MouseButtons.Left)
             {
                 //移动后图片的位置
@@ -637,8 +635,6 @@ namespace PellaTra
         private void lblInfo_MouseMove(object sender, MouseEventArgs e)
         {
             Label lbl = (Label)sender;
-            int x = e.X + lbl.Left;
-            int y = e.Y + lbl.Top;
             if (e.Button == MouseButtons.Left)
             {
                 PictureBox parentPanl = (PictureBox)lbl.Parent;
@@ -826,8 +822,6 @@ namespace PellaTra
         private void panCom_MouseMove(object sender, MouseEventArgs e)
         {
             Panel pic = (Panel)sender;
-            int x = e.X + pic.Left;
-            int y = e.Y + pic.Top;
             if (e.Button == MouseButtons.Left)
             {
                 //移动后图片的位置
